@@ -1,0 +1,62 @@
+using System.IO;
+using System.Text;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
+using PdfSharp.Signatures;
+using Xunit;
+
+namespace PdfSharp.Tests
+{
+    public class PdfCoreTests
+    {
+        static string FirstPageText(PdfDocument document, int page)
+        {
+            PdfDictionary contents = document.Pages[page].Elements.GetDictionary("/Contents");
+            return Encoding.ASCII.GetString(contents.GetUnfilteredStream());
+        }
+
+        [Theory]
+        [InlineData("three-pages.pdf")]
+        [InlineData("objstm.pdf")]
+        public void PagesGetTheirResourcesFromXrefTablesAndObjectStreams(string name)
+        {
+            PdfDocument document = PdfReader.Open(TestFiles.Copy(name), PdfDocumentOpenMode.Modify);
+
+            Assert.Equal(3, document.PageCount);
+            for (int p = 0; p < 3; p++)
+            {
+                PdfDictionary resources = document.Pages[p].Elements.GetDictionary("/Resources");
+                Assert.NotNull(resources.Elements.GetDictionary("/Font").Elements.GetDictionary("/F1"));
+                Assert.Null(resources.Elements.GetDictionary("/XObject"));
+            }
+            Assert.Contains("(Page three)", FirstPageText(document, 2));
+        }
+
+        [Fact]
+        public void SavingOverTheSameFileKeepsPagesAndContent()
+        {
+            string path = TestFiles.Copy("objstm.pdf");
+            PdfReader.Open(path, PdfDocumentOpenMode.Modify).Save(path);
+
+            PdfDocument reopened = PdfReader.Open(path, PdfDocumentOpenMode.Modify);
+            Assert.Equal(3, reopened.PageCount);
+            Assert.Contains("(Page two)", FirstPageText(reopened, 1));
+            Assert.Equal(0, reopened.AcroForm.Elements.Keys.Count);
+        }
+
+        [Fact]
+        public void PositionTrackerGivesTheItemsByteSpan()
+        {
+            string path = TestFiles.Copy("three-pages.pdf");
+            PdfDocument document = PdfReader.Open(path, PdfDocumentOpenMode.Modify);
+            PdfString marker = new PdfString(new byte[] { 1, 2, 3 }, true);
+            document.Pages[1].Elements["/Marker"] = marker;
+            PositionTracker tracker = new PositionTracker(marker);
+
+            document.Save(path);
+
+            string written = Encoding.ASCII.GetString(File.ReadAllBytes(path), tracker.Start, tracker.End - tracker.Start);
+            Assert.Equal("<010203>", written);
+        }
+    }
+}
