@@ -41,7 +41,7 @@ namespace PdfSharp.Tests
             PdfDocument reopened = PdfReader.Open(path, PdfDocumentOpenMode.Modify);
             Assert.Equal(3, reopened.PageCount);
             Assert.Contains("(Page two)", FirstPageText(reopened, 1));
-            Assert.Equal(0, reopened.AcroForm.Elements.Keys.Count);
+            Assert.Empty(reopened.AcroForm.Elements.Keys);
         }
 
         [Fact]

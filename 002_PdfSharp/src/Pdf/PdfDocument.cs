@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using PdfSharp.Fonts.OpenType;
 using PdfSharp.Pdf.AcroForms;
 using PdfSharp.Pdf.Advanced;
 using PdfSharp.Pdf.IO;
@@ -22,6 +24,11 @@ namespace PdfSharp.Pdf
         }
 
         internal PdfDictionary Trailer { get; }
+
+        /// <summary>
+        /// The fonts drawn with so far, one for each font face.
+        /// </summary>
+        internal Dictionary<OpenTypeDescriptor, PdfType0Font> Fonts { get; } = new Dictionary<OpenTypeDescriptor, PdfType0Font>();
 
         /// <summary>
         /// Raised by Save before the document is written; handlers may add objects.

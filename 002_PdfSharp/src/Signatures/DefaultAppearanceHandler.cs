@@ -20,7 +20,7 @@ namespace PdfSharp.Signatures
         {
         }
 
-        public DefaultAppearanceHandler(string Location, string Reason, string Signer)
+        public DefaultAppearanceHandler(string Reason, string Location, string Signer)
         {
             this.Location = Location;
             this.Reason = Reason;
