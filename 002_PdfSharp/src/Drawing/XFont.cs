@@ -85,29 +85,15 @@ namespace PdfSharp.Drawing
     }
 
     /// <summary>
-    /// The depth below the baseline in points, as a positive number.
-    /// </summary>
-    internal double GetDescent()
-    {
-      return -Descriptor.Descender * Size / Descriptor.UnitsPerEm;
-    }
-
-    /// <summary>
     /// The width of the text in points: the sum of the advance widths of the glyphs its characters
-    /// map to (glyph 0 for characters the font lacks), without kerning.
+    /// map to (glyph 0 for characters the font lacks), without kerning, char by char as the text
+    /// is written.
     /// </summary>
     internal double MeasureWidth(string text)
     {
-      if (text == null)
-        throw new ArgumentNullException(nameof(text));
       long units = 0;
-      for (int i = 0; i < text.Length; i++)
-      {
-        int codePoint = text[i];
-        if (char.IsHighSurrogate(text[i]) && i + 1 < text.Length && char.IsLowSurrogate(text[i + 1]))
-          codePoint = char.ConvertToUtf32(text[i], text[++i]);
-        units += Descriptor.GlyphIndexToWidth(Descriptor.CharCodeToGlyphIndex(codePoint));
-      }
+      foreach (char c in text)
+        units += Descriptor.GlyphIndexToWidth(Descriptor.CharCodeToGlyphIndex(c));
       return units * Size / Descriptor.UnitsPerEm;
     }
   }
