@@ -9,16 +9,17 @@ namespace PdfSharp.Tests
 {
     public class PdfCoreTests
     {
-        static string FirstPageText(PdfDocument document, int page)
+        static string PageText(PdfDocument document, int page)
         {
             PdfDictionary contents = document.Pages[page].Elements.GetDictionary("/Contents");
             return Encoding.ASCII.GetString(contents.GetUnfilteredStream());
         }
 
         [Theory]
-        [InlineData("three-pages.pdf")]
-        [InlineData("objstm.pdf")]
-        public void PagesGetTheirResourcesFromXrefTablesAndObjectStreams(string name)
+        [InlineData("three-pages.pdf", "(Page three)")]
+        [InlineData("objstm.pdf", "(Page three)")]
+        [InlineData("updated.pdf", "(Page three updated)")]
+        public void PagesGetTheirResourcesFromXrefTablesAndObjectStreams(string name, string lastPage)
         {
             PdfDocument document = PdfReader.Open(TestFiles.Copy(name), PdfDocumentOpenMode.Modify);
 
@@ -29,7 +30,7 @@ namespace PdfSharp.Tests
                 Assert.NotNull(resources.Elements.GetDictionary("/Font").Elements.GetDictionary("/F1"));
                 Assert.Null(resources.Elements.GetDictionary("/XObject"));
             }
-            Assert.Contains("(Page three)", FirstPageText(document, 2));
+            Assert.Contains(lastPage, PageText(document, 2));
         }
 
         [Fact]
@@ -40,7 +41,7 @@ namespace PdfSharp.Tests
 
             PdfDocument reopened = PdfReader.Open(path, PdfDocumentOpenMode.Modify);
             Assert.Equal(3, reopened.PageCount);
-            Assert.Contains("(Page two)", FirstPageText(reopened, 1));
+            Assert.Contains("(Page two)", PageText(reopened, 1));
             Assert.Empty(reopened.AcroForm.Elements.Keys);
         }
 
