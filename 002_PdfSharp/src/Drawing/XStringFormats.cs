@@ -31,7 +31,7 @@ namespace PdfSharp.Drawing
     }
 
     /// <summary>
-    /// Gets a format for text starting at x with centered vertically on y.
+    /// Gets a format for text starting at x and centered vertically on y.
     /// </summary>
     public static XStringFormat CenterLeft
     {
@@ -63,7 +63,7 @@ namespace PdfSharp.Drawing
     }
 
     /// <summary>
-    /// Gets a format for text centered horizontally on x with centered vertically on y.
+    /// Gets a format for text centered horizontally on x and centered vertically on y.
     /// </summary>
     public static XStringFormat Center
     {
@@ -95,7 +95,7 @@ namespace PdfSharp.Drawing
     }
 
     /// <summary>
-    /// Gets a format for text ending at x with centered vertically on y.
+    /// Gets a format for text ending at x and centered vertically on y.
     /// </summary>
     public static XStringFormat CenterRight
     {
