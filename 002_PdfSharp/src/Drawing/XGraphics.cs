@@ -90,8 +90,8 @@ namespace PdfSharp.Drawing
         glyphs.Append(glyph.ToString("X4"));
       XColor color = brush.Color;
       operators.AppendFormat(CultureInfo.InvariantCulture, "BT {0} {1} Tf {2} {3} {4} rg {5} {6} Td <{7}> Tj ET\n", name,
-        Format(font.Size), Format(color.R / 255.0), Format(color.G / 255.0), Format(color.B / 255.0),
-        Format(left + x), Format(top - y), glyphs);
+        PdfReal.Format(font.Size), PdfReal.Format(color.R / 255.0), PdfReal.Format(color.G / 255.0),
+        PdfReal.Format(color.B / 255.0), PdfReal.Format(left + x), PdfReal.Format(top - y), glyphs);
       Flush();
     }
 
@@ -118,11 +118,6 @@ namespace PdfSharp.Drawing
     void Flush()
     {
       content.Stream = Encoding.ASCII.GetBytes(prefix + operators);
-    }
-
-    static string Format(double value)
-    {
-      return PdfReal.Format(value);
     }
   }
 }

@@ -53,13 +53,13 @@ namespace PdfSharp.Pdf
             for (int i = 0; i < kids.Elements.Count; i++)
             {
                 PdfDictionary kid = kids.Elements[i] as PdfDictionary;
-                if (!(kid is PdfPage) && kid?.Elements.GetArray("/Kids") != null)
+                if (kid == null)
+                    continue;
+                if (!(kid is PdfPage) && kid.Elements.GetArray("/Kids") != null)
                 {
                     Collect(document, kid, values);
                     continue;
                 }
-                if (kid == null)
-                    continue;
                 PdfPage page = kid as PdfPage;
                 if (page == null)
                     kids.Elements[i] = page = new PdfPage(kid);
