@@ -19,9 +19,11 @@ namespace PdfSharp.Tests
         [InlineData("three-pages.pdf", "(Page three)")]
         [InlineData("objstm.pdf", "(Page three)")]
         [InlineData("updated.pdf", "(Page three updated)")]
+        [InlineData("indirect-length.pdf", "(Page three)")]
         public void PagesGetTheirResourcesFromXrefTablesAndObjectStreams(string name, string lastPage)
         {
-            PdfDocument document = PdfReader.Open(TestFiles.Copy(name), PdfDocumentOpenMode.Modify);
+            string path = TestFiles.Copy(name);
+            PdfDocument document = PdfReader.Open(path, PdfDocumentOpenMode.Modify);
 
             Assert.Equal(3, document.PageCount);
             for (int p = 0; p < 3; p++)
@@ -31,6 +33,9 @@ namespace PdfSharp.Tests
                 Assert.Null(resources.Elements.GetDictionary("/XObject"));
             }
             Assert.Contains(lastPage, PageText(document, 2));
+
+            document.Save(path);
+            Assert.Contains(lastPage, PageText(PdfReader.Open(path, PdfDocumentOpenMode.Modify), 2));
         }
 
         [Fact]

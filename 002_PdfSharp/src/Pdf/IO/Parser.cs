@@ -271,12 +271,13 @@ namespace PdfSharp.Pdf.IO
                     Position++;
                 if (data[Position] == '\n')
                     Position++;
+                int start = Position;
                 PdfItem length = dict.Elements["/Length"];
                 if (length is PdfReference reference)
                     length = getObject(reference.ObjectNumber);
                 int count = (int)((PdfInteger)length).Value;
                 dict.Stream = new byte[count];
-                Array.Copy(data, Position, dict.Stream, 0, count);
+                Array.Copy(data, start, dict.Stream, 0, count);
             }
             else
                 Position = mark;
