@@ -24,8 +24,16 @@ case "${STORE:-user}" in
     *) echo "STORE must be 'user' or 'machine'" >&2; exit 2 ;;
 esac
 
-openssl req -x509 -newkey rsa:2048 -sha256 -days 730 -nodes \
-    -subj "/CN=$cn" -keyout "$outdir/key.pem" -out "$outdir/cert.pem" 2>/dev/null
+# Mono 6.8 hands a store key to its native X.509 layer padded to full length, and that layer
+# refuses a padded value that starts with a zero byte. So keys are made until the private exponent
+# (4th INTEGER) is as long as the modulus (2nd) and p, q, dp, dq and qinv are half as long.
+until openssl genpkey -algorithm RSA -pkeyopt rsa_keygen_bits:2048 -out "$outdir/key.pem" 2>/dev/null &&
+    openssl rsa -in "$outdir/key.pem" -traditional -outform der 2>/dev/null | openssl asn1parse -inform der |
+    awk -F: '/INTEGER/ { n++; hex[n] = length($NF) }
+        END { ok = hex[4] == hex[2]; for (i = 5; i <= 9; i++) ok = ok && 2 * hex[i] == hex[2]; exit !ok }'
+do :; done
+openssl req -x509 -new -key "$outdir/key.pem" -sha256 -days 730 \
+    -subj "/CN=$cn" -out "$outdir/cert.pem" 2>/dev/null
 # certmgr reads the certificate in DER form.
 openssl x509 -in "$outdir/cert.pem" -outform der -out "$outdir/cert.cer"
 # Legacy algorithms: Mono cannot read the AES-based PKCS#12 that OpenSSL 3 writes by default.
