@@ -102,7 +102,7 @@ namespace PdfSharp.Tests
             PdfPage page = document.Pages[2];
             XGraphics.FromPdfPage(page);
             Assert.IsType<PdfArray>(page.Elements["/Contents"]);
-            new DefaultAppearanceHandler("Approved", "Berlin", "Signer").DrawAppearance(XGraphics.FromPdfPage(page), new XRect(300, 400, 150, 40));
+            new DefaultAppearanceHandler("Approved", "Berlin", "Signer with a name much longer than its box is wide").DrawAppearance(XGraphics.FromPdfPage(page), new XRect(300, 400, 150, 40));
             document.Save(path);
 
             Dictionary<string, double[]> words = Words(path, 3);
@@ -110,6 +110,7 @@ namespace PdfSharp.Tests
             Assert.True(words["Berlin"][1] > words["Signer"][1] && words["Approved"][1] > words["Berlin"][1]);
             Assert.True(words["Date:"][1] > words["Approved"][1]);
             Assert.True(words.ContainsKey("three"));
+            Assert.True(words.Values.Max(w => w[2]) <= 450);
         }
     }
 }

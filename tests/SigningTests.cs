@@ -98,6 +98,8 @@ namespace PdfSharp.Tests
         [Theory]
         [InlineData("three-pages.pdf", "First Page", "", true)]
         [InlineData("three-pages.pdf", "Last Page", "", true)]
+        [InlineData("three-pages.pdf", "All The Pages", "", true)]
+        [InlineData("three-pages.pdf", "Select A Page Number", "2", true)]
         [InlineData("xobject-page.pdf", "Last Page", "", false)]
         [InlineData("xobject-page.pdf", "Select A Page Number", "2", false)]
         [InlineData("three-pages.pdf", "Every Page", "", false)]

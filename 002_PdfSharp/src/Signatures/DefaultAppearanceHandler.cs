@@ -41,7 +41,7 @@ namespace PdfSharp.Signatures
 
             XPoint point = new XPoint(rect.X, rect.Y);
             tf.DrawString(AppearanceText, font, new XSolidBrush(XColor.FromKnownColor(XKnownColor.Black)), 
-                new XRect(point.X, point.Y, rect.Width * 2, rect.Height * 2), XStringFormats.TopLeft);
+                new XRect(point.X, point.Y, rect.Width, rect.Height), XStringFormats.TopLeft);
         }
     }
 

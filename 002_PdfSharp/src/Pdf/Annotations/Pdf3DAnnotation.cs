@@ -400,7 +400,7 @@ namespace PdfSharp.Pdf.Annotations
             {
                 // Only /Subtype and /FOV are written. Keys left by an earlier
                 // OrthographicProjection call stay in the dictionary.
-                _projection.Elements["/Subtype"] = new PdfName("/Perspective");
+                _projection.Elements["/Subtype"] = new PdfName("/P");
                 _projection.Elements["/FOV"] = new PdfReal(fov);
             }
 

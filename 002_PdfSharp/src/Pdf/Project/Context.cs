@@ -476,9 +476,13 @@ namespace PdfSharp.Pdf.Project
 
 
 
-                // This mode looks at /SigFlags only when a page is rejected. A marked file whose
-                // pages all pass the drawing rule is signed again.
+                // A marked file is left untouched and 1 is returned, as in Last Page.
                 PdfCatalog catalog = document.Catalog;
+                if (catalog.AcroForm.Elements.ContainsKey("/SigFlags") == true)
+                {
+                    edit = 1;
+                    return edit;
+                }
                 for (int p = 0; p < document.PageCount; p++)
                 {
                     PdfDictionary page = document.Pages[p];
@@ -548,7 +552,11 @@ namespace PdfSharp.Pdf.Project
                 PdfDocument document = PdfReader.Open(pdfOutput, PdfDocumentOpenMode.Modify);
 
                 PdfCatalog catalog = document.Catalog;
-
+                if (catalog.AcroForm.Elements.ContainsKey("/SigFlags") == true)
+                {
+                    edit = 1;
+                    return edit;
+                }
 
                 PdfSignatureOptions options = new PdfSignatureOptions
                 {
