@@ -1,4 +1,4 @@
-using PdfSharp.Charting.PdfSharp.Charting.Utils;
+using PdfSharp.Charting.Utils;
 using PdfSharp.Internal;
 using Xunit;
 

@@ -1,6 +1,6 @@
 using System.Text;
 
-namespace PdfSharp.Charting.PdfSharp.Charting.Utils
+namespace PdfSharp.Charting.Utils
 {
     /// <summary>
     /// Splits text into fixed 80-character chunks joined by Environment.NewLine. Breaks fall at
