@@ -113,7 +113,7 @@ namespace PdfSharp.Pdf.Project
 
                 // Several certificates may be selected, but only the first one is used.
                 if (selectcollection.Count > 0)
-                    x = new X509Certificate2((X509Certificate)selectcollection[0]);
+                    x = new X509Certificate2(selectcollection[0]);
                 return x;
 
             }
@@ -132,7 +132,7 @@ namespace PdfSharp.Pdf.Project
                 X509Certificate2Collection selectcollection = X509Certificate2UI.SelectFromCollection(collection, "Test Certificate Select", "Select a certificate from the following list to get information on that certificate", X509SelectionFlag.MultiSelection);
 
                 if (selectcollection.Count > 0)
-                    x = new X509Certificate2((X509Certificate)selectcollection[0]);
+                    x = new X509Certificate2(selectcollection[0]);
                 return x;
 
             }
